@@ -216,6 +216,7 @@ public static class Scenes
 		inventory.goldPosXslider = 0.7f; inventory.goldPosYslider = 0.03f; inventory.goldBoxWidthSlider = 0.25f; inventory.goldBoxHeightSlider = 0.1f;
 
 		GameObject plus = EngineHost.Prefab("Exp Plus");
+		plus.transform.localScale = new Vector3(0.1f, 0.05f, 1);
 		plus.AddComponent<GUIText>();
 		plus.AddComponent<ScrollingFadeText>();
 		STK_ExperienceAndLevelSystem experience = Make("STK_Exeperiene and Level System").AddComponent<STK_ExperienceAndLevelSystem>();
