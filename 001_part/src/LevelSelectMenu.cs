@@ -394,7 +394,7 @@ public class LevelSelectMenu : MonoBehaviour
 	public virtual bool IsTouchInsideList(Vector2 touchPos)
 	{
 		Vector2 inputPos = new Vector2 (touchPos.x , Screen.height - touchPos.y);
-		Rect scrollListRect = new Rect(scrollWindowPosX + scrollWindowRect.x , scrollWindowPosY + scrollWindowRect.y, scrollWindowPosX , scrollWindowPosY);
+		Rect scrollListRect = new Rect(scrollWindowRect.x , scrollWindowRect.height * 0.08f + scrollWindowRect.y, scrollWindowPosX , scrollWindowPosY);
 		return scrollListRect.Contains(inputPos);
 	}
 }

@@ -113,7 +113,7 @@ public class STK_ExperienceAndLevelSystem : MonoBehaviour
 		y = Mathf.Clamp(y, 0.05f, 0.9f);
 		Transform parent = ((Transform)UnityEngine.Object.Instantiate(expPlusGuiPrefab, new Vector3(x, y, 0), Quaternion.identity));
 		// The prefab must carry a GUIText component to show the number.
-		parent.guiText.text = points.ToString();
+		parent.guiText.text = "+" + points.ToString();
 	}
 
 	public virtual void OnGUI()
