@@ -34,6 +34,13 @@ public class FreeRoamTests : EngineTest
 		Assert.True(Vector3.Distance(expected, actual) < 0.001f, actual.ToString());
 	}
 
+	/// <summary>The example's free drive, after its first frame.</summary>
+	static void Level()
+	{
+		Application.LoadLevel("Level");
+		EngineHost.Frame();
+	}
+
 	static GameObject Find(string name) { return GameObject.Find(name); }
 
 	/// <summary>The tagged car drives into the trigger, as the physics engine reports it.</summary>
@@ -170,8 +177,7 @@ public class FreeRoamTests : EngineTest
 	public void GoldPickUpAddsToTheInventory()
 	{
 		PlayerPrefs.SetInt("gold", 10);
-		LoadScene("Level");
-		EngineHost.Frame();
+		Level();
 		Enter("Gold");
 		Assert.Equal(35, PlayerPrefs.GetInt("gold"));
 		Assert.NotNull(Drawn("      35"));
@@ -181,8 +187,7 @@ public class FreeRoamTests : EngineTest
 	[Fact]
 	public void ExperiencePickupAddsExperience()
 	{
-		LoadScene("Level");
-		EngineHost.Frame();
+		Level();
 		Enter("Experience");
 		Assert.Equal(3, PlayerPrefs.GetFloat("exp"));
 		Assert.Null(Find("Experience"));
@@ -192,8 +197,7 @@ public class FreeRoamTests : EngineTest
 	public void ExperienceShowsAPopupAndRaisesTheLevel()
 	{
 		PlayerPrefs.SetFloat("exp", 4);
-		LoadScene("Level");
-		EngineHost.Frame();
+		Level();
 		Experience(3);
 		Assert.Equal(7, PlayerPrefs.GetFloat("exp"));
 		Assert.Equal(1, PlayerPrefs.GetFloat("level"));
@@ -206,8 +210,7 @@ public class FreeRoamTests : EngineTest
 	[Fact]
 	public void ExperiencePopupRisesFadesAndGoes()
 	{
-		LoadScene("Level");
-		EngineHost.Frame();
+		Level();
 		Experience(3);
 		EngineHost.Frames(37);
 		Transform popup = Find("Exp Plus(Clone)").transform;
@@ -315,8 +318,7 @@ public class FreeRoamTests : EngineTest
 	[Fact]
 	public void ExperienceClimbsSeveralLevelsAtOnceUpToThirty()
 	{
-		LoadScene("Level");
-		EngineHost.Frame();
+		Level();
 		Experience(40);
 		Assert.Equal(3, PlayerPrefs.GetFloat("level"));
 		Assert.NotNull(Drawn("XP To Next LVL: 10"));
