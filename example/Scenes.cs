@@ -124,7 +124,7 @@ public static class Scenes
 
 		Make("Start Gate");
 		GameObject player = Car("Player Car", "Player", 0);
-		player.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
+		if (sceneName != "Level") player.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 		GameObject opponent1 = Car("Opponent 1", "Opponent 1", -5);
 		GameObject opponent2 = Car("Opponent 2", "Opponent 2", 5);
 		opponent1.AddComponent<CarAIControl>().enabled = false;
