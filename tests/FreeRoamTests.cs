@@ -98,18 +98,24 @@ public class FreeRoamTests : EngineTest
 		Load(() =>
 		{
 			GameObject car = Scenes.Make("Player Car", "Player");
-			car.transform.position = new Vector3(3, 0, 4);
-			car.transform.rotation = Quaternion.Euler(0, 30, 0);
+			car.transform.position = new Vector3(-20, 1, 15);
+			car.transform.rotation = Quaternion.Euler(0, 60, 0);
 			GameObject camera = Scenes.Make("MiniMap Camera");
-			camera.transform.position = new Vector3(0, 100, 0);
+			camera.transform.position = new Vector3(0, 80, 0);
 			camera.transform.rotation = Quaternion.Euler(90, 0, 0);
 			camera.AddComponent<CameraFollowMiniMap>().Target = car.transform;
 		});
 		EngineHost.Frame();
 		Transform view = Find("MiniMap Camera").transform;
-		Near(new Vector3(3, 100, 4), view.position);
-		// Looking straight down, its up points along the yaw of 120 degrees.
-		Near(new Vector3(0.8660254f, 0, -0.5f), view.up);
+		Near(new Vector3(-20, 80, 15), view.position);
+		// Looking straight down, its up points along the car's yaw plus 90: 150 degrees.
+		Near(new Vector3(0.5f, 0, -0.8660254f), view.up);
+		Transform car = Find("Player Car").transform;
+		car.position = new Vector3(35, 3, -12);
+		car.rotation = Quaternion.Euler(0, 200, 0);
+		EngineHost.Frames(5);
+		Near(new Vector3(35, 80, -12), view.position);
+		Near(new Vector3(-0.9396926f, 0, 0.3420201f), view.up);
 	}
 
 	[Fact]

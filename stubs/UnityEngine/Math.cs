@@ -59,9 +59,16 @@ namespace UnityEngine
 			{
 				float m02 = 2 * (x * z + w * y), m22 = 1 - 2 * (x * x + y * y);
 				float m12 = 2 * (y * z - w * x), m10 = 2 * (x * y + w * z), m11 = 1 - 2 * (x * x + z * z);
-				double ex = Math.Asin(Math.Max(-1f, Math.Min(1f, -m12)));
+				double cx = Math.Sqrt(m10 * m10 + m11 * m11);
+				double ex = Math.Atan2(-m12, cx);
 				double ey = Math.Atan2(m02, m22);
 				double ez = Math.Atan2(m10, m11);
+				if (cx < 1e-4)
+				{
+					// Looking straight up or down the heading and the roll are one turn: all of it is heading.
+					ey = Math.Atan2(-2 * (x * z - w * y), 1 - 2 * (y * y + z * z));
+					ez = 0;
+				}
 				return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
 			}
 		}
