@@ -32,6 +32,15 @@ public abstract class EngineTest : IDisposable
 		Application.LoadLevel(name);
 	}
 
+	protected static GameObject Find(string name) { return GameObject.Find(name); }
+
+	/// <summary>The tagged object drives into the trigger, as the physics engine reports it.</summary>
+	protected static void Enter(string trigger, string tag = "Player")
+	{
+		Find(trigger).SendMessage("OnTriggerEnter", GameObject.FindGameObjectWithTag(tag).GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+		EngineHost.Frame();
+	}
+
 	protected static EngineHost.Drawing Drawn(string text)
 	{
 		return EngineHost.Drawn.Find(d => d.text == text);

@@ -41,15 +41,6 @@ public class FreeRoamTests : EngineTest
 		EngineHost.Frame();
 	}
 
-	static GameObject Find(string name) { return GameObject.Find(name); }
-
-	/// <summary>The tagged car drives into the trigger, as the physics engine reports it.</summary>
-	static void Enter(string trigger, string tag = "Player")
-	{
-		Find(trigger).SendMessage("OnTriggerEnter", GameObject.FindGameObjectWithTag(tag).GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
-		EngineHost.Frame();
-	}
-
 	static void Experience(float amount)
 	{
 		Find("STK_Exeperiene and Level System").SendMessage("ApplyExp", amount);

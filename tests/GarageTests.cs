@@ -3,8 +3,6 @@ using Xunit;
 
 public class GarageTests : EngineTest
 {
-	static GameObject Go(string name) { return GameObject.Find(name); }
-
 	static void Tap(string text, int index = 0)
 	{
 		Click(text, index);
@@ -37,7 +35,7 @@ public class GarageTests : EngineTest
 		PlayerPrefs.SetFloat("bestTime0", 12.3456f);
 		PlayerPrefs.SetInt("starCount0", 2);
 		Open("Races", 120);
-		GarageMenu menu = Go("Garage Menu").GetComponent<GarageMenu>();
+		GarageMenu menu = Find("Garage Menu").GetComponent<GarageMenu>();
 		Assert.NotNull(Drawn("Desert Run"));
 		Assert.NotNull(Drawn("Best Time: \n12.346"));
 		Assert.Equal(2, EngineHost.Drawn.FindAll(d => d.style == menu.starStyle).Count);
@@ -75,11 +73,11 @@ public class GarageTests : EngineTest
 		Assert.Equal(38.4f, Drawn("Garage").rect.x, 1);
 		Assert.NotNull(Drawn("Select\nVehicle"));
 		Tap("Back");
-		Assert.Null(Go("Vehicle Select"));
+		Assert.Null(Find("Vehicle Select"));
 		Tap("Store");
 		Assert.NotNull(Drawn("In\nGarage"));
 		Tap("Back");
-		Assert.Null(Go("Buy Vehicle"));
+		Assert.Null(Find("Buy Vehicle"));
 		Assert.NotNull(Drawn("Races"));
 		EngineHost.Key(KeyCode.Escape);
 		EngineHost.Frame();
@@ -93,22 +91,22 @@ public class GarageTests : EngineTest
 		Open("Garage", 100);
 		Arrow(0);
 		Assert.NotNull(Drawn("Racer"));
-		Assert.Null(Go("Buggy"));
+		Assert.Null(Find("Buggy"));
 		Arrow(1);
 		Arrow(1);
 		Arrow(1);
-		Assert.NotNull(Go("Pickup"));
+		Assert.NotNull(Find("Pickup"));
 		Tap("Select\nVehicle");
 		Assert.Equal(2, PlayerPrefs.GetInt("_playerVehicle"));
-		Assert.Null(Go("Vehicle Select"));
+		Assert.Null(Find("Vehicle Select"));
 		Assert.NotNull(Drawn("Races"));
 		Tap("Garage");
 		EngineHost.Frames(100);
 		Arrow(1);
-		Assert.NotNull(Go("Coupe"));
+		Assert.NotNull(Find("Coupe"));
 		Tap("Back");
-		Assert.NotNull(Go("Pickup"));
-		Assert.Null(Go("Coupe"));
+		Assert.NotNull(Find("Pickup"));
+		Assert.Null(Find("Coupe"));
 	}
 
 	[Fact]
@@ -118,8 +116,8 @@ public class GarageTests : EngineTest
 		Arrow(1);
 		Tap("Locked");
 		Assert.Equal(0, PlayerPrefs.GetInt("_playerVehicle"));
-		Assert.NotNull(Go("Vehicle Select"));
-		Assert.NotNull(Go("Hatchback"));
+		Assert.NotNull(Find("Vehicle Select"));
+		Assert.NotNull(Find("Hatchback"));
 	}
 
 	[Fact]
@@ -163,11 +161,11 @@ public class GarageTests : EngineTest
 		LoadScene("Garage");
 		EngineHost.Frame();
 		Assert.NotNull(Drawn("      12,345"));
-		Go("Inventory").SendMessage("GoldPickUp", 5);
+		Find("Inventory").SendMessage("GoldPickUp", 5);
 		EngineHost.Frame();
 		Assert.NotNull(Drawn("      12,350"));
 		Assert.Equal(12350, PlayerPrefs.GetInt("gold"));
-		Go("Inventory").SendMessage("GoldDrop", 350);
+		Find("Inventory").SendMessage("GoldDrop", 350);
 		Assert.Equal(12000, PlayerPrefs.GetInt("gold"));
 	}
 
@@ -177,9 +175,9 @@ public class GarageTests : EngineTest
 		PlayerPrefs.SetInt("gold", 300);
 		LoadScene("Garage");
 		EngineHost.Frame();
-		Go("Inventory").SendMessage("GoldDrop", 500);
+		Find("Inventory").SendMessage("GoldDrop", 500);
 		Assert.Equal(0, PlayerPrefs.GetInt("gold"));
-		Go("Inventory").SendMessage("GoldDrop", 10);
+		Find("Inventory").SendMessage("GoldDrop", 10);
 		EngineHost.Frame();
 		Assert.Equal(0, PlayerPrefs.GetInt("gold"));
 		Assert.NotNull(Drawn("      0"));

@@ -3,24 +3,15 @@ using Xunit;
 
 public class RaceTests : EngineTest
 {
-	static GameObject Go(string name) { return GameObject.Find(name); }
-
 	static void StartRace()
 	{
 		LoadScene(Scenes.RaceNames[0]);
 		EngineHost.Frames(160);
 	}
 
-	/// <summary>The object tagged tag enters the trigger, as the physics engine reports it.</summary>
-	static void Enter(string trigger, string tag)
-	{
-		Go(trigger).SendMessage("OnTriggerEnter", GameObject.FindGameObjectWithTag(tag).GetComponent<Collider>());
-		EngineHost.Frame();
-	}
-
 	static void MoveZ(string car, float z)
 	{
-		Transform t = Go(car).transform;
+		Transform t = Find(car).transform;
 		t.position = new Vector3(t.position.x, 0, z);
 	}
 
@@ -32,15 +23,15 @@ public class RaceTests : EngineTest
 
 	static string Timer() { return EngineHost.Drawn.Find(d => d.text.StartsWith("Time:")).text; }
 
-	static LevelSettings Settings() { return Go("Level Settings").GetComponent<LevelSettings>(); }
+	static LevelSettings Settings() { return Find("Level Settings").GetComponent<LevelSettings>(); }
 
 	[Fact]
 	public void RaceCountsDownThenStartsAndLevelHasNoCountdown()
 	{
 		LoadScene(Scenes.RaceNames[0]);
 		EngineHost.Frame();
-		Assert.NotNull(Go("Race"));
-		AudioSource audio = Go("Level Settings").GetComponent<AudioSource>();
+		Assert.NotNull(Find("Race"));
+		AudioSource audio = Find("Level Settings").GetComponent<AudioSource>();
 		EngineHost.Frames(45);
 		Assert.False(audio.isPlaying);
 		EngineHost.Frames(15);
@@ -51,16 +42,16 @@ public class RaceTests : EngineTest
 		Assert.NotNull(Drawn("1"));
 		EngineHost.Frames(10);
 		Assert.NotNull(Drawn("GO!"));
-		Assert.Null(Go("Timer"));
+		Assert.Null(Find("Timer"));
 		EngineHost.Frames(20);
-		Assert.Null(Go("Start Gate"));
-		Assert.NotNull(Go("Timer"));
-		Assert.Equal(RigidbodyConstraints.None, Go("Player Car").rigidbody.constraints);
-		Assert.True(Go("Opponent 1").GetComponent<CarAIControl>().enabled);
-		Assert.True(Go("Opponent 2").GetComponent<CarAIControl>().enabled);
+		Assert.Null(Find("Start Gate"));
+		Assert.NotNull(Find("Timer"));
+		Assert.Equal(RigidbodyConstraints.None, Find("Player Car").rigidbody.constraints);
+		Assert.True(Find("Opponent 1").GetComponent<CarAIControl>().enabled);
+		Assert.True(Find("Opponent 2").GetComponent<CarAIControl>().enabled);
 		Application.LoadLevel("Level");
 		EngineHost.Frames(200);
-		Assert.NotNull(Go("Start Gate"));
+		Assert.NotNull(Find("Start Gate"));
 	}
 
 	[Fact]
@@ -75,7 +66,7 @@ public class RaceTests : EngineTest
 		Assert.Equal(3, EngineHost.Drawn.FindAll(d => d.style == Settings().raceComponents.starSkin.label).Count);
 		Assert.Equal(1070, PlayerPrefs.GetInt("gold"));
 		Assert.Equal(3, PlayerPrefs.GetInt("starCount0"));
-		Assert.Null(Go("Car GUI"));
+		Assert.Null(Find("Car GUI"));
 		Assert.Null(EngineHost.Drawn.Find(d => d.text.StartsWith("Time:")));
 		Click("Continue");
 		Assert.Equal("Garage", Application.loadedLevelName);
@@ -85,10 +76,10 @@ public class RaceTests : EngineTest
 	public void PlacesFollowArrivalOrderEachRacerPlacedOnce()
 	{
 		StartRace();
-		Go("Level Settings").SendMessage("Opponent_2Finish");
-		Go("Level Settings").SendMessage("Opponent_2Finish");
-		Go("Level Settings").SendMessage("Opponent_1Finish");
-		Go("Level Settings").SendMessage("Opponent_1Finish");
+		Find("Level Settings").SendMessage("Opponent_2Finish");
+		Find("Level Settings").SendMessage("Opponent_2Finish");
+		Find("Level Settings").SendMessage("Opponent_1Finish");
+		Find("Level Settings").SendMessage("Opponent_1Finish");
 		Enter("Finish", "Player");
 		Enter("Finish", "Player");
 		Assert.Equal(new[] { "Opponent2", "Opponent1", "Player" }, Settings().raceDetails.finalStandings);
@@ -103,7 +94,7 @@ public class RaceTests : EngineTest
 		PlayerPrefs.SetFloat("bestTime0", 0.5f);
 		StartRace();
 		EngineHost.Frames(50);
-		Go("Level Settings").SendMessage("Opponent_1Finish");
+		Find("Level Settings").SendMessage("Opponent_1Finish");
 		Enter("Finish", "Player");
 		EngineHost.Frames(5);
 		Assert.EndsWith("\nBest Time: 0.500", EngineHost.Drawn.Find(d => d.text.StartsWith("2nd Place")).text);
@@ -141,7 +132,7 @@ public class RaceTests : EngineTest
 		Place(" 1st");
 		MoveZ("Opponent 1", 60);
 		Place(" 2nd");
-		Go("Race").SendMessage("RaceOver");
+		Find("Race").SendMessage("RaceOver");
 		EngineHost.Frame();
 		Assert.Null(Drawn(" 2nd"));
 	}
@@ -154,11 +145,11 @@ public class RaceTests : EngineTest
 		Place(" 2nd");
 		MoveZ("Opponent 1", 20);
 		Place(" 3rd");
-		Go("Race").SendMessage("NextCheckPointPlayer");
-		Go("Race").SendMessage("NextCheckPointOpponent2");
+		Find("Race").SendMessage("NextCheckPointPlayer");
+		Find("Race").SendMessage("NextCheckPointOpponent2");
 		MoveZ("Opponent 2", 180);
 		Place(" 2nd");
-		Go("Race").SendMessage("NextCheckPointOpponent1");
+		Find("Race").SendMessage("NextCheckPointOpponent1");
 		Place(" 3rd");
 	}
 
@@ -172,21 +163,21 @@ public class RaceTests : EngineTest
 		Enter("Checkpoint 2", "Opponent 2");
 		Enter("AI Finish", "Opponent 1");
 		EngineHost.Frames(9);
-		Assert.Equal(new[] { 1, 1, 2 }, Go("Race").GetComponent<RacerPosition>().racersCurrentTarget);
+		Assert.Equal(new[] { 1, 1, 2 }, Find("Race").GetComponent<RacerPosition>().racersCurrentTarget);
 		Assert.Equal("Opponent1", Settings().raceDetails.finalStandings[0]);
-		Assert.Equal(20f, Go("Opponent 1").rigidbody.angularDrag);
+		Assert.Equal(20f, Find("Opponent 1").rigidbody.angularDrag);
 	}
 
 	[Fact]
 	public void AIFinishPointTellsLevelSettingsAndSlowsTheCar()
 	{
 		StartRace();
-		new GameObject("Finish Point").AddComponent<AIFinishPoint>().car2 = Go("Opponent 2");
+		new GameObject("Finish Point").AddComponent<AIFinishPoint>().car2 = Find("Opponent 2");
 		EngineHost.Frame();
 		Enter("Finish Point", "Opponent 2");
 		EngineHost.Frames(9);
 		Assert.Equal("Opponent2", Settings().raceDetails.finalStandings[0]);
-		Assert.Equal(20f, Go("Opponent 2").rigidbody.angularDrag);
+		Assert.Equal(20f, Find("Opponent 2").rigidbody.angularDrag);
 	}
 
 	[Fact]
@@ -215,15 +206,15 @@ public class RaceTests : EngineTest
 		});
 		EngineHost.Frame();
 		Enter("Point 0", "Player");
-		Assert.Null(Go("Point 0"));
-		Assert.Equal(45f, Go("Arrow").transform.rotation.eulerAngles.y, 1);
+		Assert.Null(Find("Point 0"));
+		Assert.Equal(45f, Find("Arrow").transform.rotation.eulerAngles.y, 1);
 		Enter("Point 1", "Player");
-		Assert.Null(Go("Point 1"));
-		Assert.NotNull(Go("Point 2"));
-		Assert.Equal(63.4f, Go("Arrow").transform.rotation.eulerAngles.y, 1);
+		Assert.Null(Find("Point 1"));
+		Assert.NotNull(Find("Point 2"));
+		Assert.Equal(63.4f, Find("Arrow").transform.rotation.eulerAngles.y, 1);
 		LoadScene("Level");
 		EngineHost.Frame();
-		Assert.Equal(45f, Go("Arrow").transform.rotation.eulerAngles.y, 1);
+		Assert.Equal(45f, Find("Arrow").transform.rotation.eulerAngles.y, 1);
 	}
 
 	[Fact]
@@ -232,18 +223,18 @@ public class RaceTests : EngineTest
 		StartRace();
 		Click("Menu");
 		Assert.Equal(0f, Time.timeScale);
-		Assert.Null(Go("Car GUI"));
+		Assert.Null(Find("Car GUI"));
 		EngineHost.Frame();
 		Assert.NotNull(Drawn("Pause Menu"));
 		Click("Back");
 		Assert.Equal(1f, Time.timeScale);
-		Assert.NotNull(Go("Car GUI"));
+		Assert.NotNull(Find("Car GUI"));
 		EngineHost.Frame();
 		Assert.Null(Drawn("Pause Menu"));
 		Click("Menu");
 		EngineHost.Frame();
 		Click("Start Over");
-		Assert.NotNull(Go("Start Gate"));
+		Assert.NotNull(Find("Start Gate"));
 		Assert.Equal(1f, Time.timeScale);
 		EngineHost.Frame();
 		Click("Menu");
@@ -258,7 +249,7 @@ public class RaceTests : EngineTest
 	public void PauseAndResumeRestoreTimeAndAudio()
 	{
 		StartRace();
-		AudioSource intro = Go("Level Settings").GetComponent<AudioSource>();
+		AudioSource intro = Find("Level Settings").GetComponent<AudioSource>();
 		EngineHost.Key(KeyCode.Escape);
 		EngineHost.Frames(2);
 		string paused = Timer();
@@ -270,7 +261,7 @@ public class RaceTests : EngineTest
 		EngineHost.Frames(2);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(intro.isPlaying);
-		Assert.NotNull(Go("Car GUI"));
+		Assert.NotNull(Find("Car GUI"));
 		EngineHost.Frame();
 		Assert.NotEqual(paused, Timer());
 	}
@@ -305,8 +296,8 @@ public class RaceTests : EngineTest
 	{
 		LoadScene("Level");
 		EngineHost.Frame();
-		GameObject gui = Go("Car GUI");
-		LoadGarage trigger = Go("Garage Trigger").GetComponent<LoadGarage>();
+		GameObject gui = Find("Car GUI");
+		LoadGarage trigger = Find("Garage Trigger").GetComponent<LoadGarage>();
 		Enter("Garage Trigger", "Player");
 		Assert.Equal("Garage", Application.loadedLevelName);
 		Assert.False(gui.activeSelf);

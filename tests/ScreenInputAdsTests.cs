@@ -121,7 +121,7 @@ public class ScreenInputAdsTests : EngineTest
 	public void StopScriptFreezesTheOffset()
 	{
 		Material m = Scroll(true, false);
-		GameObject.Find("Object").SendMessage("StopScript");
+		Find("Object").SendMessage("StopScript");
 		EngineHost.Frames(40);
 		Assert.Equal(0.2f, m.mainTextureOffset.x, 4);
 	}
