@@ -61,13 +61,13 @@ namespace UnityEngine
 				float m12 = 2 * (y * z - w * x), m10 = 2 * (x * y + w * z), m11 = 1 - 2 * (x * x + z * z);
 				double cx = Math.Sqrt(m10 * m10 + m11 * m11);
 				double ex = Math.Atan2(-m12, cx);
-				double ey = Math.Atan2(m02, m22);
-				double ez = Math.Atan2(m10, m11);
-				if (cx < 1e-4)
+				double ey, ez = 0;
+				// Looking straight up or down, the heading and the roll are one turn: all of it is heading.
+				if (cx < 1e-4) ey = Math.Atan2(-2 * (x * z - w * y), 1 - 2 * (y * y + z * z));
+				else
 				{
-					// Looking straight up or down the heading and the roll are one turn: all of it is heading.
-					ey = Math.Atan2(-2 * (x * z - w * y), 1 - 2 * (y * y + z * z));
-					ez = 0;
+					ey = Math.Atan2(m02, m22);
+					ez = Math.Atan2(m10, m11);
 				}
 				return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
 			}
