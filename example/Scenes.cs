@@ -78,10 +78,7 @@ public static class Scenes
 		for (int i = 0; i < vehicles.Length; i++) vehicles[i] = Make(VehicleNames[i]);
 		menu._vehicles = vehicles;
 
-		GameObject inventoryObject = Make("Inventory");
-		Inventory inventory = inventoryObject.AddComponent<Inventory>();
-		inventory.textScaleSlider = 0.05f;
-		inventory.goldPosXslider = 0.7f; inventory.goldPosYslider = 0.03f; inventory.goldBoxWidthSlider = 0.25f; inventory.goldBoxHeightSlider = 0.1f;
+		GameObject inventoryObject = MakeInventory("Inventory");
 		menu.inventory = inventoryObject;
 
 		menu.vehicleSelect = Make("Vehicle Select");
@@ -201,6 +198,16 @@ public static class Scenes
 		return car;
 	}
 
+	/// <summary>The gold box, top right.</summary>
+	static GameObject MakeInventory(string name)
+	{
+		GameObject go = Make(name);
+		Inventory inventory = go.AddComponent<Inventory>();
+		inventory.textScaleSlider = 0.05f;
+		inventory.goldPosXslider = 0.7f; inventory.goldPosYslider = 0.03f; inventory.goldBoxWidthSlider = 0.25f; inventory.goldBoxHeightSlider = 0.1f;
+		return go;
+	}
+
 	static void FreeDrive(GUIText loadingText, GUITexture loadingTexture)
 	{
 		GameObject garage = Make("Garage Trigger", "Garage");
@@ -211,9 +218,7 @@ public static class Scenes
 
 		Make("Arrow").AddComponent<EventCompass>().lookupFinishPoint = true;
 
-		Inventory inventory = Make("STK_Inventory").AddComponent<Inventory>();
-		inventory.textScaleSlider = 0.05f;
-		inventory.goldPosXslider = 0.7f; inventory.goldPosYslider = 0.03f; inventory.goldBoxWidthSlider = 0.25f; inventory.goldBoxHeightSlider = 0.1f;
+		MakeInventory("STK_Inventory");
 
 		GameObject plus = EngineHost.Prefab("Exp Plus");
 		plus.transform.localScale = new Vector3(0.1f, 0.05f, 1);
