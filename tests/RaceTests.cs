@@ -250,6 +250,7 @@ public class RaceTests : EngineTest
 	{
 		StartRace();
 		AudioSource intro = Find("Level Settings").GetComponent<AudioSource>();
+		AudioSource idle = Find("Finish").AddComponent<AudioSource>();
 		EngineHost.Key(KeyCode.Escape);
 		EngineHost.Frames(2);
 		string paused = Timer();
@@ -261,6 +262,7 @@ public class RaceTests : EngineTest
 		EngineHost.Frames(2);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(intro.isPlaying);
+		Assert.False(idle.isPlaying);
 		Assert.NotNull(Find("Car GUI"));
 		EngineHost.Frame();
 		Assert.NotEqual(paused, Timer());

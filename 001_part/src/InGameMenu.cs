@@ -48,7 +48,8 @@ public class InGameMenu : UnityEngine.MonoBehaviour
 		return;
 	}
 	/// <summary>
-	/// Acts on the sources found at pause time; any source created while paused is not touched.
+	/// Acts on the sources that were playing at pause time; any source created while paused is not
+	/// touched.
 	/// </summary>
 	public virtual void ResumeAllAudio()
 	{
@@ -155,12 +156,12 @@ public class InGameMenu : UnityEngine.MonoBehaviour
 		return;
 	}
 	/// <summary>
-	/// Sources are captured before pausing, so ResumeAllAudio later acts on the same set. A
+	/// The playing sources are captured before pausing, so ResumeAllAudio later resumes only them. A
 	/// timeScale of 0 stops Time.deltaTime, but OnGUI keeps running, so the menu stays usable.
 	/// </summary>
 	public virtual void PauseGame()
 	{
-		this.allAudioSources = UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.AudioSource)) as UnityEngine.AudioSource[];
+		this.allAudioSources = System.Array.FindAll(UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.AudioSource)) as UnityEngine.AudioSource[], source => source.isPlaying);
 		this.pause = true;
 		this.carGUI.SetActive(false);
 		UnityEngine.Time.timeScale = 0;

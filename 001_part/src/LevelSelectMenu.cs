@@ -79,10 +79,8 @@ public class LevelSelectMenu : MonoBehaviour
 					float v = Mathf.Lerp(scrollVelocity , 0 , t);
 					scrollPosition.y += v * Time.deltaTime;
 					
-					// This compares the normalized t against inertiaDuration, so the velocity is
-					// zeroed when t reaches 0.75 (about 0.56 seconds after release), while the
-					// lerp only reaches zero at t of 1.
-					if (t>= inertiaDuration)
+					// The velocity is zeroed when t reaches 1, where the lerp reaches zero.
+					if (t>= 1.0f)
 						scrollVelocity = 0.0f;
 				}
 			}
