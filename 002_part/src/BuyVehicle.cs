@@ -91,12 +91,12 @@ public class BuyVehicle : MonoBehaviour
 		
 		arrowPosition_Off = Screen.height;
 		arrowPosition_On  = 0.0f;
-		arrowPosition = detailsPosition_Off;
+		arrowPosition = arrowPosition_Off;
 		
 		// At 1080 high the arrows rest at 853.2 and start at 1933.2.
 		arrowLeftPosition_Off = Screen.height*0.79f + Screen.height;
 		arrowLeftPosition_On = Screen.height*0.79f;
-		arrowLeftPosition = detailsPosition_Off;
+		arrowLeftPosition = arrowLeftPosition_Off;
 		
 		textPosition_Off = -Screen.width + Screen.width*0.03f;;
 		textPosition_On = 0.0f + Screen.width*0.03f;

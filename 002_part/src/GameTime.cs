@@ -135,6 +135,7 @@ public class GameTime: MonoBehaviour
         if (testMode)
         {
             gameTimeSkin.box.fontSize = (int) Screen.height / (int) textScaleSlider;
+            gameTimeSkin.label.fontSize = (int) Screen.height / (int) textScaleSlider;
             timeBoxWidth = Screen.width * timeBoxWidthSlider;
             timeBoxHeight = Screen.height * timeBoxHeightSlider;
             timePosX = Screen.width * timePosXslider;

@@ -75,12 +75,12 @@ public class VehicleSelectMenu : MonoBehaviour
 		
 				arrowPosition_Off = Screen.height;			
 				arrowPosition_On = 0;
-				arrowPosition = detailsPosition_Off;
+				arrowPosition = arrowPosition_Off;
 
 				// The arrows start one screen height below their resting row at 79% of the height.
 				arrowLeftPosition_Off = (Screen.height * .79f) + (Screen.height);			
 				arrowLeftPosition_On = (Screen.height * .79f);
-				arrowLeftPosition = detailsPosition_Off;
+				arrowLeftPosition = arrowLeftPosition_Off;
 				
 				textPosition_Off = -Screen.width + Screen.width * .03f;
 				textPosition_On = Screen.width * .03f;
