@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-
-using StringArray = System.String[];
-using IntArray = System.Int32[];
 
 /// <summary>
 /// Draws a full-screen texture whose alpha rises from 0 to 1 over fadeSpeedIn seconds, measured

@@ -245,7 +245,7 @@ public class GarageMenu : UnityEngine.MonoBehaviour
 			this.bestTimeString = "Best Time: ";
 			if (this.bestTime != 999)
 			{
-				this.bestTimeString = Boo.Lang.Runtime.RuntimeServices.op_Addition("Best Time: \n", this.bestTime.ToString("F3"));
+				this.bestTimeString = "Best Time: \n" + this.bestTime.ToString("F3");
 			}
 		}
 		if (this.raceNumber[1])
@@ -257,7 +257,7 @@ public class GarageMenu : UnityEngine.MonoBehaviour
 			this.bestTimeString = "Best Time: ";
 			if (this.bestTime != 999)
 			{
-				this.bestTimeString = Boo.Lang.Runtime.RuntimeServices.op_Addition("Best Time: \n", this.bestTime.ToString("F3"));
+				this.bestTimeString = "Best Time: \n" + this.bestTime.ToString("F3");
 			}
 		}
 		if (this.raceNumber[2])
@@ -269,7 +269,7 @@ public class GarageMenu : UnityEngine.MonoBehaviour
 			this.bestTimeString = "Best Time: ";
 			if (this.bestTime != 999)
 			{
-				this.bestTimeString = Boo.Lang.Runtime.RuntimeServices.op_Addition("Best Time: \n", this.bestTime.ToString("F3"));
+				this.bestTimeString = "Best Time: \n" + this.bestTime.ToString("F3");
 			}
 		}
 		if (this.raceNumber[3])
@@ -281,7 +281,7 @@ public class GarageMenu : UnityEngine.MonoBehaviour
 			this.bestTimeString = "Best Time: ";
 			if (this.bestTime != 999)
 			{
-				this.bestTimeString = Boo.Lang.Runtime.RuntimeServices.op_Addition("Best Time: ", this.bestTime.ToString("F3"));
+				this.bestTimeString = "Best Time: " + this.bestTime.ToString("F3");
 			}
 		}
 		if (this.raceNumber[4])
@@ -293,7 +293,7 @@ public class GarageMenu : UnityEngine.MonoBehaviour
 			this.bestTimeString = "Best Time: ";
 			if (this.bestTime != 999)
 			{
-				this.bestTimeString = Boo.Lang.Runtime.RuntimeServices.op_Addition("Best Time: ", this.bestTime.ToString("F3"));
+				this.bestTimeString = "Best Time: " + this.bestTime.ToString("F3");
 			}
 		}
 		if (this.raceNumber[5])
@@ -305,7 +305,7 @@ public class GarageMenu : UnityEngine.MonoBehaviour
 			this.bestTimeString = "Best Time: ";
 			if (this.bestTime != 999)
 			{
-				this.bestTimeString = Boo.Lang.Runtime.RuntimeServices.op_Addition("Best Time: ", this.bestTime.ToString("F3"));
+				this.bestTimeString = "Best Time: " + this.bestTime.ToString("F3");
 			}
 		}
 		if (this.raceNumber[6])
@@ -317,7 +317,7 @@ public class GarageMenu : UnityEngine.MonoBehaviour
 			this.bestTimeString = "Best Time: ";
 			if (this.bestTime != 999)
 			{
-				this.bestTimeString = Boo.Lang.Runtime.RuntimeServices.op_Addition("Best Time: ", this.bestTime.ToString("F3"));
+				this.bestTimeString = "Best Time: " + this.bestTime.ToString("F3");
 			}
 		}
 		if (this.raceNumber[7])
@@ -329,7 +329,7 @@ public class GarageMenu : UnityEngine.MonoBehaviour
 			this.bestTimeString = "Best Time: ";
 			if (this.bestTime != 999)
 			{
-				this.bestTimeString = Boo.Lang.Runtime.RuntimeServices.op_Addition("Best Time: ", this.bestTime.ToString("F3"));
+				this.bestTimeString = "Best Time: " + this.bestTime.ToString("F3");
 			}
 		}
 		if (this.raceNumber[8])
@@ -341,7 +341,7 @@ public class GarageMenu : UnityEngine.MonoBehaviour
 			this.bestTimeString = "Best Time: ";
 			if (this.bestTime != 999)
 			{
-				this.bestTimeString = Boo.Lang.Runtime.RuntimeServices.op_Addition("Best Time: ", this.bestTime.ToString("F3"));
+				this.bestTimeString = "Best Time: " + this.bestTime.ToString("F3");
 			}
 		}
 		if (this.raceNumber[9])
@@ -353,7 +353,7 @@ public class GarageMenu : UnityEngine.MonoBehaviour
 			this.bestTimeString = "Best Time: ";
 			if (this.bestTime != 999)
 			{
-				this.bestTimeString = Boo.Lang.Runtime.RuntimeServices.op_Addition("Best Time: ", this.bestTime.ToString("F3"));
+				this.bestTimeString = "Best Time: " + this.bestTime.ToString("F3");
 			}
 		}
 		return;

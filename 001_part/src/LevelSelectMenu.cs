@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-
-using StringArray = System.String[];
-using IntArray = System.Int32[];
 
 /// <summary>
 /// Level chooser window with three columns of ten buttons, scrolled by touch drag with inertia
@@ -110,7 +106,7 @@ public class LevelSelectMenu : MonoBehaviour
 				{
 					if( isInside)
 						if(selected > -1)
-							Debug.Log(RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.op_Addition("Player selected row ", selected), typeof(string)));
+							Debug.Log("Player selected row " + selected);
 						else
 						{
 							// The release speed is the last frame's movement over its duration.
@@ -343,7 +339,7 @@ public class LevelSelectMenu : MonoBehaviour
 				// The saved key is one-based. Index 1 ("Level 2") checks "unlockedLevel_2", which
 				// is the key the trigger writes when levelSelect is 2.
 				unlockLevel = levelNumber + 1;
-				if(PlayerPrefs.GetInt(RuntimeServices.op_Addition("unlockedLevel_", unlockLevel), 0) == 1)
+				if(PlayerPrefs.GetInt("unlockedLevel_" + unlockLevel, 0) == 1)
 				{
 					loadingTexture.enabled = true;
 					loadingText.enabled = true;
@@ -352,7 +348,7 @@ public class LevelSelectMenu : MonoBehaviour
 					Application.LoadLevel(levelName[levelNumber]);
 				}
 				else
-					Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("This level is locked: Level ", unlockLevel), "\nPlayerPrefs location: "), "unlockedLevel_"), levelNumber + 1));
+					Debug.Log("This level is locked: Level " + unlockLevel + "\nPlayerPrefs location: unlockedLevel_" + (levelNumber + 1));
 			}
 			else
 			{

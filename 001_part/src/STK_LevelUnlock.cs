@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-
-using StringArray = System.String[];
-using IntArray = System.Int32[];
 
 /// <summary>
 /// Trigger that saves the unlock flag for the index in levelSelect and then loads levelName at that

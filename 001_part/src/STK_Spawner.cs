@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-
-using StringArray = System.String[];
-using IntArray = System.Int32[];
 
 /// <summary>
 /// Spawns spawnTotal copies of spawnObject at spawnPoint once, when the scene starts. A total of

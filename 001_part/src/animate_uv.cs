@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-
-using StringArray = System.String[];
-using IntArray = System.Int32[];
 
 /// <summary>
 /// Scrolls the river texture along v. The main texture moves at half the normal map's speed, so the
