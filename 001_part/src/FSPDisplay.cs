@@ -3,7 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class FSPDisplay : MonoBehaviour {
 	public float deltaTime = 0f;
-	public FSPDisplay () {}
 	public virtual void Update() {
 		// Moving average with factor 0.1, so the readout is steadier than a single frame. At a
 		// steady 60 fps it settles near 0.0167 s, shown as 60.0 fps (16.7 ms).

@@ -125,7 +125,6 @@ public class GarageMenu : UnityEngine.MonoBehaviour
 	{
 		// Lets the three top-level buttons respond from the first frame; Start sets it again.
 		this.canSelect = true;
-		return;
 	}
 	public virtual void  Start()
 	{
@@ -189,7 +188,6 @@ public class GarageMenu : UnityEngine.MonoBehaviour
 		this.starPosition_Off = UnityEngine.Screen.height + (UnityEngine.Screen.height * 0.24F);
 		this.starPosition_On = UnityEngine.Screen.height * 0.24F;
 		this.starPosition = this.racePosition_Off;
-		return;
 	}
 	public virtual void  Update()
 	{
@@ -356,7 +354,6 @@ public class GarageMenu : UnityEngine.MonoBehaviour
 				this.bestTimeString = "Best Time: " + this.bestTime.ToString("F3");
 			}
 		}
-		return;
 	}
 	/// <summary>
 	/// Plays the return sound and re-enables the three top-level buttons. The Back handler calls
@@ -367,7 +364,6 @@ public class GarageMenu : UnityEngine.MonoBehaviour
 		this.audio.clip = this.audioClips[1];
 		this.audio.Play();
 		this.canSelect = true;
-		return;
 	}
 	public virtual void OnGUI()
 	{
@@ -604,7 +600,6 @@ public class GarageMenu : UnityEngine.MonoBehaviour
 		// at the back button's position.
 		UnityEngine.GUI.skin = this.backButtonSkin;
 		UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width * 0.005F, 0, UnityEngine.Screen.width * 0.125F, UnityEngine.Screen.height * 0.16F), string.Empty);
-		return;
 	}
 	/// <summary>
 	/// raceName is used as the scene name, so each entry in raceNames must match a scene in the
@@ -617,7 +612,6 @@ public class GarageMenu : UnityEngine.MonoBehaviour
 		this.loadingText.enabled = true;
 		this.loadingTexture.enabled = true;
 		UnityEngine.Application.LoadLevel(this.raceName);
-		return;
 	}
 	/// <summary>
 	/// Turns the hidden slider fractions into pixel positions. For example, a width slider of 0.2
@@ -638,6 +632,5 @@ public class GarageMenu : UnityEngine.MonoBehaviour
 		this.raceBoxHeight = UnityEngine.Screen.height * this.raceBoxHeightSlider;
 		this.racePosX = UnityEngine.Screen.width * this.racePosXslider;
 		this.racePosY = UnityEngine.Screen.height * this.racePosYslider;
-		return;
 	}
 }

@@ -25,12 +25,10 @@ public class InGameMenu : UnityEngine.MonoBehaviour
 		// The lookup finds the object by its exact name, "Car GUI". If it is missing, carGUI is
 		// null and pausing throws.
 		this.carGUI = UnityEngine.GameObject.Find("Car GUI");
-		return;
 	}
 	public virtual void Start()
 	{
 		this.carGUI = UnityEngine.GameObject.Find("Car GUI");
-		return;
 	}
 	/// <summary>
 	/// This works only on the list captured in PauseGame; before the first pause, allAudioSources
@@ -45,7 +43,6 @@ public class InGameMenu : UnityEngine.MonoBehaviour
 			var source = sources[index];
 			source.Pause();
 		}
-		return;
 	}
 	/// <summary>
 	/// Acts on the sources that were playing at pause time; any source created while paused is not
@@ -60,7 +57,6 @@ public class InGameMenu : UnityEngine.MonoBehaviour
 			var source = sources[index];
 			source.Play();
 		}
-		return;
 	}
 	public virtual void Update()
 	{
@@ -84,7 +80,6 @@ public class InGameMenu : UnityEngine.MonoBehaviour
 				}
 			}
 		}
-		return;
 	}
 	public virtual void OnGUI()
 	{
@@ -153,7 +148,6 @@ public class InGameMenu : UnityEngine.MonoBehaviour
 			UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height * 0.18F), string.Empty, this.topBannerStyle);
 			UnityEngine.GUI.Box(new UnityEngine.Rect(0, UnityEngine.Screen.height * 0.95F, UnityEngine.Screen.width, UnityEngine.Screen.height * 0.05F), string.Empty, this.bottomBannerStyle);
 		}
-		return;
 	}
 	/// <summary>
 	/// The playing sources are captured before pausing, so ResumeAllAudio later resumes only them. A
@@ -167,6 +161,5 @@ public class InGameMenu : UnityEngine.MonoBehaviour
 		UnityEngine.Time.timeScale = 0;
 		this.PauseAllAudio();
 		this.menuTexture.enabled = true;
-		return;
 	}
 }

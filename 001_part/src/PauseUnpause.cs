@@ -5,7 +5,6 @@ public class PauseUnpause : MonoBehaviour {
 	public GUITexture targetGui;
 	public Texture2D pauseTex;
 	public Texture2D unpauseTex;
-	public PauseUnpause () {}
 
 	/// <summary>
 	/// The shown texture is the pause state. Starting on pauseTex means the game starts running.

@@ -6,7 +6,6 @@ using UnityEngine;
 [System.Serializable]
 public class Rotate : MonoBehaviour {
 	public Vector3 speed;
-	public Rotate () {}
 	public virtual void Start() {
 		// A random fraction of speed, applied once, so copies of this object start at different
 		// angles instead of turning in step.

@@ -486,8 +486,4 @@ public class STK_ExperienceAndLevelSystem : MonoBehaviour
 		if (level == 30)
 			expToNextLevel = 0;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -20,8 +20,4 @@ public class STK_GoldPickUp : MonoBehaviour
 			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -89,8 +89,4 @@ public class STK_PlayerHealth : MonoBehaviour
 		if (!(currentHealth > 0))
 			Die();
 	}
-
-	public virtual void Main()
-	{
-	}
 }
