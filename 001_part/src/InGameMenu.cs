@@ -36,11 +36,8 @@ public class InGameMenu : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void PauseAllAudio()
 	{
-		var index = 0;
-		var sources = this.allAudioSources;
-		for (; index < sources.Length; index++)
+		foreach (var source in this.allAudioSources)
 		{
-			var source = sources[index];
 			source.Pause();
 		}
 	}
@@ -50,11 +47,8 @@ public class InGameMenu : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void ResumeAllAudio()
 	{
-		var index = 0;
-		var sources = this.allAudioSources;
-		for (; index < sources.Length; index++)
+		foreach (var source in this.allAudioSources)
 		{
-			var source = sources[index];
 			source.Play();
 		}
 	}

@@ -49,7 +49,7 @@ public class LevelSelectMenu : MonoBehaviour
 		scrollWindowPosY = scrollWindowRect.height *	0.92f;
 		// Integer division of the screen height by 14, so a 600-pixel screen gets a font size of
 		// 42.
-		levelSelectSkin.button.fontSize = (int)(Screen.height) / 14;
+		levelSelectSkin.button.fontSize = Screen.height / 14;
 		levelSelectSkin.verticalScrollbar.fixedWidth = (Screen.width) * 0.08f;
 		levelSelectSkin.verticalScrollbarThumb.fixedWidth = (Screen.width) * 0.08f;
 	}

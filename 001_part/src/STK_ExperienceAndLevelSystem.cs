@@ -74,7 +74,7 @@ public class STK_ExperienceAndLevelSystem : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		experienceSkin.box.fontSize = ((int)(Screen.height * textScaleSlider));
+		experienceSkin.box.fontSize = (int)(Screen.height * textScaleSlider);
 		xpBoxWidth = Screen.width * xpBoxWidthSlider;
 		xpBoxHeight = Screen.height * xpBoxHeightSlider;
 		xpPosX = Screen.width * xpPosXslider;
@@ -111,9 +111,9 @@ public class STK_ExperienceAndLevelSystem : MonoBehaviour
 		// keeps it off the edges.
 		x = Mathf.Clamp(x, 0.05f, 0.95f);
 		y = Mathf.Clamp(y, 0.05f, 0.9f);
-		Transform parent = ((Transform)UnityEngine.Object.Instantiate(expPlusGuiPrefab, new Vector3(x, y, 0), Quaternion.identity));
+		Transform popup = (Transform)UnityEngine.Object.Instantiate(expPlusGuiPrefab, new Vector3(x, y, 0), Quaternion.identity);
 		// The prefab must carry a GUIText component to show the number.
-		parent.guiText.text = "+" + points.ToString();
+		popup.guiText.text = "+" + points.ToString();
 	}
 
 	public virtual void OnGUI()
@@ -135,7 +135,7 @@ public class STK_ExperienceAndLevelSystem : MonoBehaviour
 	{
 		if (testMode)
 		{
-			experienceSkin.box.fontSize = ((int)(Screen.height * textScaleSlider));
+			experienceSkin.box.fontSize = (int)(Screen.height * textScaleSlider);
 			xpBoxWidth = Screen.width * xpBoxWidthSlider;
 			xpBoxHeight = Screen.height * xpBoxHeightSlider;
 			xpPosX = Screen.width * xpPosXslider;
@@ -150,7 +150,7 @@ public class STK_ExperienceAndLevelSystem : MonoBehaviour
 			levelPosY = Screen.height * levelPosYslider;
 		}
 		// Level 0.
-		if (level == 0 && !(exp < (0)) && characterLevelSystem.Length > 0)
+		if (level == 0 && !(exp < 0) && characterLevelSystem.Length > 0)
 		{
 			// Remaining experience to the next threshold; with threshold 100 and exp 40 this shows
 			// 60.

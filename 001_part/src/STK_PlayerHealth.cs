@@ -33,21 +33,16 @@ public class STK_PlayerHealth : MonoBehaviour
 		{
 			// Health ratio kept between 0 and 1; 30 of 100 health gives 0.3, so the bar is 30
 			// percent of its full x scale.
-			float f = Mathf.Clamp01(currentHealth / maxHealth);
-			float xHealthScale = xScaleSlider * f;
-			Vector3 vector = healthGUITexture.transform.localScale;
-			vector.x = xHealthScale;
-			healthGUITexture.transform.localScale = vector;
-			Vector3 vector2 = healthGUITexture.transform.localScale;
-			vector2.y = yScaleSlider;
-			healthGUITexture.transform.localScale = vector2;
+			float healthRatio = Mathf.Clamp01(currentHealth / maxHealth);
+			Vector3 scale = healthGUITexture.transform.localScale;
+			scale.x = xScaleSlider * healthRatio;
+			scale.y = yScaleSlider;
+			healthGUITexture.transform.localScale = scale;
 			// Position of the health bar.
-			Vector3 vector3 = healthGUITexture.transform.position;
-			vector3.x = xPositionSlider;
-			healthGUITexture.transform.position = vector3;
-			Vector3 vector4 = healthGUITexture.transform.position;
-			vector4.y = yPositionSlider;
-			healthGUITexture.transform.position = vector4;
+			Vector3 position = healthGUITexture.transform.position;
+			position.x = xPositionSlider;
+			position.y = yPositionSlider;
+			healthGUITexture.transform.position = position;
 		}
 	}
 
@@ -80,11 +75,10 @@ public class STK_PlayerHealth : MonoBehaviour
 	// It updates the scale of the health bar to be representative, with its current health.
 	public virtual void UpdateGUI()
 	{
-		float f = Mathf.Clamp01(currentHealth / maxHealth);
-		float xHealthScale = xScaleSlider * f;
-		Vector3 vector = healthGUITexture.transform.localScale;
-		vector.x = xHealthScale;
-		healthGUITexture.transform.localScale = vector;
+		float healthRatio = Mathf.Clamp01(currentHealth / maxHealth);
+		Vector3 scale = healthGUITexture.transform.localScale;
+		scale.x = xScaleSlider * healthRatio;
+		healthGUITexture.transform.localScale = scale;
 		// Health of zero or below, as well as a NaN ratio, disables the player.
 		if (!(currentHealth > 0))
 			Die();

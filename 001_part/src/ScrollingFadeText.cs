@@ -25,9 +25,8 @@ public class ScrollingFadeText : MonoBehaviour {
 			return;
 		}
 		
-		float newY = transform.position.y + scroll * Time.deltaTime;
 		Vector3 position = transform.position;
-		position.y = newY;
+		position.y += scroll * Time.deltaTime;
 		transform.position = position;
 		alpha -= Time.deltaTime / duration;
 		Color textColor = guiText.material.color;

@@ -98,11 +98,11 @@ public class BuyVehicle : MonoBehaviour
 		arrowLeftPosition_On = Screen.height*0.79f;
 		arrowLeftPosition = arrowLeftPosition_Off;
 		
-		textPosition_Off = -Screen.width + Screen.width*0.03f;;
+		textPosition_Off = -Screen.width + Screen.width*0.03f;
 		textPosition_On = 0.0f + Screen.width*0.03f;
 		textPosition = textPosition_Off;
 		
-		text1Position_Off = -Screen.width + Screen.width*0.02f;;
+		text1Position_Off = -Screen.width + Screen.width*0.02f;
 		text1Position_On = 0.0f + Screen.width*0.02f;
 		text1Position = textPosition_Off;
 		

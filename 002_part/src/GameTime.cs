@@ -134,8 +134,8 @@ public class GameTime: MonoBehaviour
         // Test mode recomputes layout every frame so slider edits show while playing.
         if (testMode)
         {
-            gameTimeSkin.box.fontSize = (int) Screen.height / (int) textScaleSlider;
-            gameTimeSkin.label.fontSize = (int) Screen.height / (int) textScaleSlider;
+            gameTimeSkin.box.fontSize = Screen.height / (int) textScaleSlider;
+            gameTimeSkin.label.fontSize = Screen.height / (int) textScaleSlider;
             timeBoxWidth = Screen.width * timeBoxWidthSlider;
             timeBoxHeight = Screen.height * timeBoxHeightSlider;
             timePosX = Screen.width * timePosXslider;
@@ -145,7 +145,7 @@ public class GameTime: MonoBehaviour
         // Counting stops for good once raceIsOver or stopTimer is set.
         if (!raceIsOver && !stopTimer)
         {
-            gameTime += 1 * Time.deltaTime;
+            gameTime += Time.deltaTime;
             // With displayDecimalValues 2 this reads like "Time: 12.35".
             timeString = "Time: " + gameTime.ToString("F" + displayDecimalValues);
         }

@@ -21,7 +21,7 @@ public class LevelSettings : MonoBehaviour
 				// Matches the loaded scene name against each entry; the matching index becomes
 				// raceNumber, which keys the saved best time and star count. If nothing matches,
 				// raceNumber keeps its prior value.
-				for (int i = 0; (i) < raceSettings.Count; i++) {
+				for (int i = 0; i < raceSettings.Count; i++) {
 						if (Application.loadedLevelName == raceSettings [i].raceName) {
 								raceDetails.raceName = raceSettings [i].raceName;
 								raceDetails.raceNumber = i;
@@ -55,7 +55,7 @@ public class LevelSettings : MonoBehaviour
 				// The scene named "Level" never runs the countdown, so the race there does not
 				// start from this script.
 				if (Application.loadedLevelName != "Level" && raceDetails.raceStarted == false) {
-						raceDetails.timeToStart -= 1 * Time.deltaTime;
+						raceDetails.timeToStart -= Time.deltaTime;
 						// The text only appears once the count reaches 2.3; "F0" rounds, so 2.3
 						// shows "2" and 1.4 shows "1".
 						if (raceDetails.timeToStart <= 2.3) {
@@ -206,7 +206,7 @@ public class LevelSettings : MonoBehaviour
 		{
 				raceComponents.timer.SendMessage ("RaceOver", SendMessageOptions.RequireReceiver);
 				// Each object in disableAtEnd is switched off when the player crosses the line.
-				for (int i = 0; (i) < raceComponents.disableAtEnd.Length; i++) {
+				for (int i = 0; i < raceComponents.disableAtEnd.Length; i++) {
 						raceComponents.disableAtEnd [i].SetActive (false);
 				}
 				raceSettings [raceDetails.raceNumber].race.SendMessage ("RaceOver", SendMessageOptions.RequireReceiver);
